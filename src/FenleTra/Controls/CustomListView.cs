@@ -13,9 +13,11 @@ namespace FenleTra.Controls
         public bool Autosize = true;
         public CustomListView()
         {
+            ItemTapped += (sender, e) => ItemClickCommand?.Execute(e.Item);
         }
         public CustomListView(ListViewCachingStrategy cachingStrategy) : base(cachingStrategy)
         {
+            ItemTapped += (sender, e) => ItemClickCommand?.Execute(e.Item);
         }
         /// <summary>
         /// Last width and height seen, used to raise the derived notifications only when a

@@ -1,0 +1,8 @@
+namespace FenleTra.Dependency
+{
+    public interface IProgressDialog
+    {
+        void ProgressDialogShow();
+        void ProgressDialogHide();
+    }
+}

@@ -1,0 +1,114 @@
+using FenleTra.DbLocal;
+using FenleTra.Dependency;
+using FenleTra.Models;
+using FenleTra.Services;
+using FenleTra.ViewModels.Base;
+using FenleTra.Views.LayoutMaster;
+using FenleTra.Views.Session;
+using System;
+using System.Windows.Input;
+using Xamarin.Essentials;
+using Xamarin.Forms;
+
+namespace FenleTra.ViewModels.Session
+{
+    public class LoginPageViewModel : BindableBase
+    {
+        public LoginPageViewModel()
+        {
+            LoginCommand = new Command(LoginCommandExecuted);
+        }
+
+        string usuario;
+        public string Usuario
+        {
+            get { return usuario; }
+            set { SetProperty(ref usuario, value); }
+        }
+
+        string documento;
+        public string Documento
+        {
+            get { return documento; }
+            set { SetProperty(ref documento, value); }
+        }
+
+        string password;
+        public string Password
+        {
+            get { return password; }
+            set { SetProperty(ref password, value); }
+        }
+
+        bool isToggled;
+        public bool IsToggled
+        {
+            get { return isToggled; }
+            set { SetProperty(ref isToggled, value); }
+        }
+
+        bool isUsuario;
+        public bool IsUsuario
+        {
+            get { return isUsuario; }
+            set { SetProperty(ref isUsuario, value); }
+        }
+
+        bool isDocumento;
+        public bool IsDocumento
+        {
+            get { return isDocumento; }
+            set { SetProperty(ref isDocumento, value); }
+        }
+
+        bool isContrasena;
+        public bool IsContrasena
+        {
+            get { return isContrasena; }
+            set { SetProperty(ref isContrasena, value); }
+        }
+
+        public ICommand LoginCommand { get; set; }
+
+        /// <summary>
+        /// Each empty field shows its message and nothing is sent. A member of one centre enters
+        /// it; a member of several chooses the centre first.
+        /// </summary>
+        async void LoginCommandExecuted()
+        {
+            IsUsuario = string.IsNullOrEmpty(Usuario);
+            IsDocumento = string.IsNullOrEmpty(Documento);
+            IsContrasena = string.IsNullOrEmpty(Password);
+            if (IsUsuario || IsDocumento || IsContrasena)
+                return;
+
+            try
+            {
+                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
+                ServiceClient client = new ServiceClient();
+                var response = await client.GetListAllWithParam<LoginResponseModel>(Configuration.BaseUrl, "pnl/spapp/wslogin" + "?usuario=" + Uri.EscapeDataString(Usuario) + "&documento=" + Uri.EscapeDataString(Documento) + "&password=" + Uri.EscapeDataString(Password));
+                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                if (response.StatusCode != 200)
+                    App.MessageError(response.Mensaje);
+                else if (response.Usuarios.Count > 1)
+                    await Application.Current.MainPage.Navigation.PushAsync(new LoginSeleccion(Documento, IsToggled));
+                else
+                    Ingresar(response.Usuarios[0], IsToggled);
+            }
+            catch (Exception)
+            {
+                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                App.MessageError("No se pudo conectar con el servicio");
+            }
+        }
+
+        /// <summary>Keeps the member signed in to that centre and opens the menu.</summary>
+        public static void Ingresar(Usuario usuario, bool recuerdame)
+        {
+            usuario.Recuerdame = recuerdame;
+            new DbContext().SaveUsuario(usuario);
+            Preferences.Set("IdPacienteMaster", usuario.IdUser);
+            Application.Current.MainPage = new MasterPage();
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using FenleTra.Views.Principal.MiPerfil;
+using System;
+using System.Collections.Generic;
+using Xamarin.Forms;
+
+namespace FenleTra.Views.LayoutMaster
+{
+    /// <summary>
+    /// The menu: one entry per section, each opening the section's first page inside a
+    /// NavigationPage. The first entry is the home.
+    /// </summary>
+    public partial class MasterPage : FlyoutPage
+    {
+        public class Entrada
+        {
+            public string Titulo { get; set; }
+            public Func<Page> Pagina { get; set; }
+        }
+
+        readonly List<Entrada> Entradas = new List<Entrada>
+        {
+            new Entrada { Titulo = "Mi Perfil", Pagina = () => new MiPerfilPage() },
+        };
+
+        public MasterPage()
+        {
+            InitializeComponent();
+            MenuList.ItemsSource = Entradas;
+            Home();
+        }
+
+        public void Home() => Abrir(Entradas[0]);
+
+        void OnItemTapped(object sender, ItemTappedEventArgs e) => Abrir((Entrada)e.Item);
+
+        void Abrir(Entrada entrada)
+        {
+            Detail = new NavigationPage(entrada.Pagina());
+            IsPresented = false;
+        }
+    }
+}

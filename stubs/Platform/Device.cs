@@ -1,0 +1,13 @@
+// Stand-in for the phone's devices: the progress dialog (kept as a flag the text renderer shows)
+// and the screen size.
+using FenleTra.Dependency;
+
+namespace FenleTra.Platform
+{
+    public class ProgressDialog : IProgressDialog
+    {
+        public static bool Visible;
+        public void ProgressDialogShow() => Visible = true;
+        public void ProgressDialogHide() => Visible = false;
+    }
+}

@@ -1,0 +1,60 @@
+using System;
+using System.IO;
+using System.Linq;
+using FenleTra.Platform;
+using Microsoft.AspNetCore.Builder;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace FenleTra.Tests
+{
+    /// <summary>
+    /// Each test: a fresh stubs/Server on a free loopback port, an empty app-data folder, and the
+    /// app started on the headless phone, driven through its screen as a user would.
+    /// </summary>
+    public abstract class AppTest : IDisposable
+    {
+        Headless phone;
+        readonly WebApplication server;
+        readonly string dataFolder = Directory.CreateTempSubdirectory("fenletra").FullName;
+
+        protected AppTest()
+        {
+            Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
+            server = FenleTra.Server.Program.Build(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+            server.StartAsync().GetAwaiter().GetResult();
+            Environment.SetEnvironmentVariable("FENLETRA_BASEURL", server.Urls.First() + "/");
+        }
+
+        /// <summary>Made on the test's own thread, which becomes the app's main thread.</summary>
+        protected Headless Phone => phone ??= new Headless();
+
+        public void Dispose()
+        {
+            System.Threading.Tasks.Task.Run(() => server.StopAsync()).Wait();
+            Directory.Delete(dataFolder, true);
+        }
+
+        protected string Screen => Phone.Render();
+
+        /// <summary>Runs a command on the first line of the screen that holds the text.</summary>
+        protected void Do(string verb, string text, string argument = null, int skip = 0)
+        {
+            var number = Screen.Split('\n').Where(l => l.Contains(text)).Skip(skip).Select(l => l.Substring(1, l.IndexOf(']') - 1)).FirstOrDefault();
+            Assert.True(number != null, $"no line with \"{text}\" in:\n{Screen}");
+            Assert.Null(Phone.Do($"{verb} {number} {argument}"));
+        }
+
+        protected void Answer(string option) => Assert.Null(Phone.Do(option));
+
+        protected void SignIn(string email, string documento, string password, bool recuerdame = false)
+        {
+            Do("type", "\"Email\"", email);
+            Do("type", "\"Número de Documento\"", documento);
+            Do("type", "\"Contraseña\"", password);
+            if (recuerdame) Do("toggle", "switch");
+            Do("tap", "button Ingresar");
+        }
+    }
+}
