@@ -31,6 +31,7 @@ namespace FenleTra.Platform
         {
             Screen = new Screen();
             Loop.WaitingForUser = () => Screen.HasDialog;
+            ZXing.Mobile.MobileBarcodeScanner.Camera = Screen.Camera;
             Loop.EachTurn = Screen.Attach;
             var app = new App();
             Idle();

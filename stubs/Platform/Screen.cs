@@ -5,8 +5,11 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
+using ZXing;
+using ZXing.Mobile;
 
 namespace FenleTra.Platform
 {
@@ -22,7 +25,25 @@ namespace FenleTra.Platform
             MessagingCenter.Subscribe<Page, ActionSheetArguments>(this, Page.ActionSheetSignalName, (_, a) => dialogs.Enqueue(a));
         }
 
-        public bool HasDialog => dialogs.Count > 0;
+        public bool HasDialog => dialogs.Count > 0 || scan != null;
+
+        /// <summary>The camera: a scan waits until the user types what it reads (scan TEXT) or goes back.</summary>
+        TaskCompletionSource<Result> scan;
+        string scanFormats;
+
+        public Task<Result> Camera(MobileBarcodeScanningOptions options)
+        {
+            scanFormats = string.Join(", ", options?.PossibleFormats ?? new List<BarcodeFormat>());
+            scan = new TaskCompletionSource<Result>();
+            return scan.Task;
+        }
+
+        void EndScan(Result result)
+        {
+            var pending = scan;
+            scan = null;
+            pending.SetResult(result);
+        }
 
         /// <summary>The page the user sees: the top modal page, else the shown page of the main one.</summary>
         public Page CurrentPage => Leaf(Application.Current.MainPage.Navigation.ModalStack.LastOrDefault() ?? Application.Current.MainPage);
@@ -61,6 +82,7 @@ namespace FenleTra.Platform
         {
             lines.Clear();
             if (dialogs.Count > 0) return RenderDialog(dialogs.Peek());
+            if (scan != null) return $"CAMERA reading {scanFormats}: type scan TEXT, or back";
             var page = CurrentPage;
             Add($"== {page.Title ?? page.GetType().Name}" + (ProgressDialog.Visible ? " (cargando)" : ""), null, page);
             foreach (var item in page.ToolbarItems)
@@ -222,6 +244,13 @@ namespace FenleTra.Platform
             if (dialogs.Count > 0) return Answer(command);
             var parts = command.Split(' ', 3);
             var verb = parts[0];
+            if (scan != null)
+            {
+                if (verb == "back") EndScan(null);
+                else if (verb == "scan" && command.Length > 5) EndScan(new Result(command.Substring(5), null, null, BarcodeFormat.PDF_417));
+                else return "the camera is open: scan TEXT, or back";
+                return null;
+            }
             try
             {
                 switch (verb)
@@ -248,7 +277,7 @@ namespace FenleTra.Platform
                 }
                 return $"cannot {verb} line {n}";
             }
-            catch (FormatException)
+            catch (System.FormatException)
             {
                 return "bad value";
             }

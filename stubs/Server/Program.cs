@@ -3,6 +3,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Http;
@@ -66,6 +67,14 @@ namespace FenleTra.Server
             };
         }
 
+        /// <summary>Gives the member a new password and mails it (the mail goes to this log).</summary>
+        void NuevaClave(JsonNode socio)
+        {
+            var clave = RandomNumberGenerator.GetInt32(100000, 1000000).ToString();
+            socio["Password"] = clave;
+            log.LogInformation("Mail to {Email} ({Client}): su contraseña es {Clave}", Text(socio, "Email"), Text(socio, "Client"), clave);
+        }
+
         public void Map(WebApplication app)
         {
             const string p = "/pnl/spapp/";
@@ -93,6 +102,51 @@ namespace FenleTra.Server
                 var perfil = socio.DeepClone().AsObject();
                 perfil.Remove("Password");
                 return Results.Json(perfil);
+            });
+
+            app.MapGet(p + "wssedes", (HttpRequest q) =>
+                new JsonArray(Array("centros").Where(c => !q.Query.ContainsKey("client") || Text(c, "Client") == q.Query["client"])
+                    .SelectMany(c => c["Sedes"].AsArray().Select(s => (JsonNode)new JsonObject
+                    {
+                        ["Client"] = Text(c, "Client"),
+                        ["NombreApp"] = Text(c, "NombreApp"),
+                        ["Sede"] = Text(s, "Sede"),
+                        ["Sede_nombre"] = Text(s, "Sede_nombre"),
+                        ["Sede_domicilio"] = Text(s, "Sede_domicilio"),
+                    })).ToArray()));
+
+            app.MapGet(p + "wsrecuperar_clave", (HttpRequest q) =>
+            {
+                var socios = Array("socios").Where(s => string.Equals(Text(s, "Email"), q.Query["usuario"], StringComparison.OrdinalIgnoreCase) && Text(s, "Documento") == q.Query["documento"]).ToList();
+                if (socios.Count == 0)
+                    return Message(404, "No existe un socio con ese email y documento");
+                foreach (var socio in socios)
+                    NuevaClave(socio);
+                return Message(200, "Te enviamos por mail tu nueva contraseña");
+            });
+
+            app.MapGet(p + "wsregistro_socio", (HttpRequest q) =>
+            {
+                string client = q.Query["client"], documento = q.Query["documento"];
+                if (Centro(client) == null)
+                    return Message(404, "El centro no existe");
+                if (Array("socios").Any(s => Text(s, "Client") == client && Text(s, "Documento") == documento))
+                    return Message(409, "El documento ya está registrado en este centro");
+                var socio = new JsonObject
+                {
+                    ["Client"] = client,
+                    ["IdUser"] = Array("socios").Max(s => s["IdUser"].GetValue<int>()) + 1,
+                    ["Sede"] = q.Query["sede"].ToString(),
+                    ["Nombre"] = q.Query["apenom"].ToString(),
+                    ["Email"] = q.Query["email"].ToString(),
+                    ["Documento"] = documento,
+                    ["Fechanacimiento"] = q.Query["nacimiento"].ToString(),
+                    ["Sexo"] = q.Query["sexo"].ToString(),
+                    ["Celular"] = q.Query["telefono"].ToString(),
+                };
+                Array("socios").Add(socio);
+                NuevaClave(socio);
+                return Message(200, "Registro confirmado: te enviaremos tu contraseña por mail");
             });
         }
     }

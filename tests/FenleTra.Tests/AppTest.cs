@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using FenleTra.Platform;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -22,9 +25,10 @@ namespace FenleTra.Tests
         protected AppTest()
         {
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", dataFolder);
-            server = FenleTra.Server.Program.Build(new[] { "--urls", "http://127.0.0.1:0", "--Logging:LogLevel:Default=Warning" });
+            server = FenleTra.Server.Program.Build(new[] { "--urls", "http://127.0.0.1:0" });
             server.StartAsync().GetAwaiter().GetResult();
             Environment.SetEnvironmentVariable("FENLETRA_BASEURL", server.Urls.First() + "/");
+            server.Services.GetRequiredService<ILoggerFactory>().AddProvider(new MailLog(mails));
         }
 
         /// <summary>Made on the test's own thread, which becomes the app's main thread.</summary>
@@ -47,6 +51,26 @@ namespace FenleTra.Tests
         }
 
         protected void Answer(string option) => Assert.Null(Phone.Do(option));
+
+        /// <summary>The password in the last mail the service sent to that address.</summary>
+        protected string MailedPassword(string email) => mails.Last(m => m.Contains(email)).Split(' ').Last();
+
+        readonly List<string> mails = new();
+
+        class MailLog : ILoggerProvider, ILogger
+        {
+            readonly List<string> mails;
+            public MailLog(List<string> mails) => this.mails = mails;
+            public ILogger CreateLogger(string categoryName) => this;
+            public void Dispose() { }
+            public IDisposable BeginScope<TState>(TState state) => null;
+            public bool IsEnabled(LogLevel logLevel) => true;
+            public void Log<TState>(LogLevel logLevel, EventId eventId, TState state, Exception exception, Func<TState, Exception, string> formatter)
+            {
+                var text = formatter(state, exception);
+                if (text.StartsWith("Mail to")) lock (mails) mails.Add(text);
+            }
+        }
 
         protected void SignIn(string email, string documento, string password, bool recuerdame = false)
         {

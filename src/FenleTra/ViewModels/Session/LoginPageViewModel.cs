@@ -6,6 +6,8 @@ using FenleTra.ViewModels.Base;
 using FenleTra.Views.LayoutMaster;
 using FenleTra.Views.Session;
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Input;
 using Xamarin.Essentials;
 using Xamarin.Forms;
@@ -17,6 +19,8 @@ namespace FenleTra.ViewModels.Session
         public LoginPageViewModel()
         {
             LoginCommand = new Command(LoginCommandExecuted);
+            ForgotPasswordCommand = new Command(async () => await Application.Current.MainPage.Navigation.PushAsync(new RecuperaClavePage()));
+            RegistrateCommand = new Command(RegistrateCommandExecuted);
         }
 
         string usuario;
@@ -69,6 +73,8 @@ namespace FenleTra.ViewModels.Session
         }
 
         public ICommand LoginCommand { get; set; }
+        public ICommand ForgotPasswordCommand { get; set; }
+        public ICommand RegistrateCommand { get; set; }
 
         /// <summary>
         /// Each empty field shows its message and nothing is sent. A member of one centre enters
@@ -94,6 +100,31 @@ namespace FenleTra.ViewModels.Session
                     await Application.Current.MainPage.Navigation.PushAsync(new LoginSeleccion(Documento, IsToggled));
                 else
                     Ingresar(response.Usuarios[0], IsToggled);
+            }
+            catch (Exception)
+            {
+                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                App.MessageError("No se pudo conectar con el servicio");
+            }
+        }
+
+        /// <summary>
+        /// A new member chooses the centre and venue among all the service's venues, then scans
+        /// the ID card.
+        /// </summary>
+        async void RegistrateCommandExecuted()
+        {
+            try
+            {
+                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
+                ServiceClient client = new ServiceClient();
+                var sedes = await client.GetListAllWithParam<List<SedeModel>>(Configuration.BaseUrl, "pnl/spapp/wssedes");
+                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                var nombres = sedes.Select(s => s.NombreApp + " - " + s.Sede_nombre).ToList();
+                var elegida = await Application.Current.MainPage.DisplayActionSheet("Elegí tu centro y sede", "Cancelar", null, nombres.ToArray());
+                var sede = sedes.ElementAtOrDefault(nombres.IndexOf(elegida));
+                if (sede != null)
+                    await Application.Current.MainPage.Navigation.PushAsync(new RegistroDniPage(sede.Client, sede.NombreApp, sede.Sede, sede.Sede_nombre));
             }
             catch (Exception)
             {
