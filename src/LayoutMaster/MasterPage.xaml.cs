@@ -1,4 +1,5 @@
 using FenleTra.Views.Principal.MiPerfil;
+using FenleTra.Views.Principal.MisTurnos;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -20,6 +21,7 @@ namespace FenleTra.Views.LayoutMaster
         readonly List<Entrada> Entradas = new List<Entrada>
         {
             new Entrada { Titulo = "Mi Perfil", Pagina = () => new MiPerfilPage() },
+            new Entrada { Titulo = "Reservas de turnos", Pagina = () => new SedesTurnosPage() },
         };
 
         public MasterPage()

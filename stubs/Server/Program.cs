@@ -1,6 +1,7 @@
 // Replacement of the sports centre's web service: the endpoints the app calls, on in-memory data
 // seeded from seed.json. Listens on 127.0.0.1 only.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -67,6 +68,13 @@ namespace FenleTra.Server
             };
         }
 
+        JsonNode Horario(HttpRequest q) => Array("horarios").FirstOrDefault(h => Text(h, "Client") == q.Query["client"] && Text(h, "IdHorario") == q.Query["id"]);
+
+        /// <summary>The bookings (tipo 0) or waiting-list places (tipo 1) of a schedule on a date.</summary>
+        List<JsonNode> Reservas(HttpRequest q, int tipo) => Array("reservas").Where(r => Text(r, "Client") == q.Query["client"] && Text(r, "IdHorario") == q.Query["id"] && Text(r, "Fecha") == q.Query["fecha"] && r["Tipo"].GetValue<int>() == tipo).ToList();
+
+        static int Number(JsonNode node, string name) => node[name].GetValue<int>();
+
         /// <summary>Gives the member a new password and mails it (the mail goes to this log).</summary>
         void NuevaClave(JsonNode socio)
         {
@@ -114,6 +122,92 @@ namespace FenleTra.Server
                         ["Sede_nombre"] = Text(s, "Sede_nombre"),
                         ["Sede_domicilio"] = Text(s, "Sede_domicilio"),
                     })).ToArray()));
+
+            app.MapGet(p + "wsturnero_horarios", (HttpRequest q) =>
+                new JsonArray(Array("horarios").Where(h => Text(h, "Client") == q.Query["client"]).Select(h => h.DeepClone()).ToArray()));
+
+            app.MapGet(p + "wsturnero_detalle_x_fecha", (HttpRequest q) =>
+            {
+                var h = Horario(q);
+                if (h == null) return new JsonArray();
+                return new JsonArray(new JsonObject
+                {
+                    ["DescripcionConcepto"] = Text(h, "DescripcionConcepto"),
+                    ["Sala"] = Text(h, "Sala"),
+                    ["Inicio"] = Text(h, "HoraInicio"),
+                    ["Informacion"] = Text(h, "Informacion"),
+                    ["Cupo"] = (Number(h, "Cupo") - Reservas(q, 0).Count).ToString(),
+                    ["ListaEspera"] = (Number(h, "ListaEspera") - Reservas(q, 1).Count).ToString(),
+                });
+            });
+
+            // Seat rows only for a class with a room layout; no body for the others.
+            app.MapGet(p + "wsturnero_detalle_x_fecha_salas", (HttpRequest q) =>
+            {
+                var h = Horario(q);
+                if (h?["Sector"] == null) return Results.NoContent();
+                var tomadas = Reservas(q, 0).Select(r => Text(r, "Ubicacion")).ToHashSet();
+                return Results.Json(new JsonArray(Enumerable.Range(1, Number(h, "Cupo")).Select(i => (JsonNode)new JsonObject
+                {
+                    ["Sector"] = Text(h, "Sector"),
+                    ["Posicion"] = i.ToString(),
+                    ["Estado"] = tomadas.Contains(i.ToString()) ? "1" : "0",
+                    ["Icono"] = Text(h, "Icono"),
+                }).ToArray()));
+            });
+
+            app.MapGet(p + "wsturnero_reserva_x_fecha", (HttpRequest q) =>
+            {
+                var h = Horario(q);
+                if (h == null) return Message(404, "La clase no existe");
+                var reservas = Reservas(q, 0);
+                var espera = Reservas(q, 1);
+                if (reservas.Concat(espera).Any(r => Text(r, "Socio") == q.Query["socio"]))
+                    return Message(409, "Ya tenés una reserva en esta clase");
+                var tipo = q.Query["tipo_reserva"] == "1" ? 1 : 0;
+                if (tipo == 0 && reservas.Count >= Number(h, "Cupo"))
+                    return Message(409, "La clase está completa");
+                if (tipo == 0 && q.Query.ContainsKey("ubicacion") && reservas.Any(r => Text(r, "Ubicacion") == q.Query["ubicacion"]))
+                    return Message(409, "La ubicación ya está ocupada");
+                if (tipo == 1 && espera.Count >= Number(h, "ListaEspera"))
+                    return Message(409, "La lista de espera está completa");
+                Array("reservas").Add(new JsonObject
+                {
+                    ["IdReserva"] = Array("reservas").Select(r => Number(r, "IdReserva")).DefaultIfEmpty(0).Max() + 1,
+                    ["Client"] = q.Query["client"].ToString(),
+                    ["IdHorario"] = Number(h, "IdHorario"),
+                    ["Socio"] = q.Query["socio"].ToString(),
+                    ["Fecha"] = q.Query["fecha"].ToString(),
+                    ["Tipo"] = tipo,
+                    ["Sector"] = q.Query["sector"].ToString(),
+                    ["Ubicacion"] = q.Query["ubicacion"].ToString(),
+                });
+                return Message(200, tipo == 0 ? "Reserva confirmada" : "Te anotaste en la lista de espera");
+            });
+
+            app.MapGet(p + "wsturnero_alumnos_x_fecha", (HttpRequest q) =>
+                new JsonArray(Reservas(q, 0).Select(r =>
+                {
+                    var socio = Array("socios").First(s => Text(s, "Client") == Text(r, "Client") && Text(s, "IdUser") == Text(r, "Socio"));
+                    var nombre = Text(socio, "Nombre").Split(' ', 2);
+                    return (JsonNode)new JsonObject
+                    {
+                        ["IdPaciente"] = Number(socio, "IdUser"),
+                        ["NombrePaciente"] = nombre[0],
+                        ["ApellidoPaciente"] = nombre.Length > 1 ? nombre[1] : "",
+                        ["TelefonoCelular"] = Text(socio, "Celular"),
+                        ["CodEvento"] = Number(r, "IdReserva"),
+                        ["Fecha"] = Text(r, "Fecha"),
+                    };
+                }).ToArray()));
+
+            app.MapGet(p + "wsturnero_eliminar_x_fecha", (HttpRequest q) =>
+            {
+                var reserva = Reservas(q, 0).FirstOrDefault(r => Text(r, "Socio") == q.Query["socio"]);
+                if (reserva == null) return Message(404, "No hay una reserva de ese socio en el turno");
+                Array("reservas").Remove(reserva);
+                return Message(200, "El alumno fue eliminado del turno");
+            });
 
             app.MapGet(p + "wsrecuperar_clave", (HttpRequest q) =>
             {

@@ -72,6 +72,9 @@ namespace FenleTra.Tests
             }
         }
 
+        /// <summary>A request to the service outside the app, as another member's phone would send it.</summary>
+        protected string Service(string path) => new System.Net.Http.HttpClient().GetStringAsync(server.Urls.First() + "/pnl/spapp/" + path).Result;
+
         protected void SignIn(string email, string documento, string password, bool recuerdame = false)
         {
             Do("type", "\"Email\"", email);

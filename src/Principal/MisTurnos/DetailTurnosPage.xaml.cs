@@ -9,7 +9,7 @@ namespace FenleTra.Views.Principal.MisTurnos {
             InitializeComponent();
             // All bindings on this page, including the Detail fields and commands, resolve against
             // this view model.
-            BindingContext = new DetailTurnosPageViewModel (Id, turnoFecha);
+            BindingContext = new DetailTurnosPageLayoutViewModel (Id, turnoFecha);
         }
     }
 }

@@ -12,7 +12,7 @@ using Xamarin.Forms;
 
 namespace FenleTra.ViewModels.MasterPrincipal.Turnos
 {
-    public class DetailTurnosPageLayoutViewModel : BindableBase
+    public class DetailTurnosPageLayoutViewModel : MasterViewModel
     {
         /// <summary>
         /// Id and turnoFecha are kept as strings and sent as they are in every request from this
@@ -2018,9 +2018,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                     DependencyService.Get<IProgressDialog>().ProgressDialogHide();
                     if (response.StatusCode == 200)
                     {
-                        // Success disables the booking button rather than the waiting-list one,
-                        // and the screen is not reloaded.
-                        IsEnabled = false;
+                        // Success disables the waiting-list button; the screen is not reloaded.
+                        IsEnabledLista = false;
                         App.MessageSuccess(response.Mensaje);
                     }
                     else

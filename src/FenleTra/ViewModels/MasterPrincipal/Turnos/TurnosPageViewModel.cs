@@ -1,8 +1,8 @@
 using FenleTra.Core.Models.TurnosEliminacion;
 using FenleTra.Core.Services.TurnosEliminación;
-using FenleTra.Core.Services.Turnos;
 using FenleTra.Models.Output.Turnos;
 using FenleTra.Views.LayoutMaster;
+using FenleTra.Views.Principal.MisTurnos;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -33,6 +33,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
         public List<AlumnosEliminacionOutputModel>? ListAlumnosEliminacion { get => _ListAlumnosEliminacion; set => Set(ref _ListAlumnosEliminacion, value); }
 
         public Command EliminarAlumnoCommand { get; set; }
+        public Command ItemClickCommand { get; set; }
+        public Command IsBusyCommand { get; set; }
         public DateTime Date { get; set; }
         public DateTime StartDate { get; set; }
         #endregion
@@ -61,8 +63,10 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
             if (ListCombosTurno == null)
                 ListCombosTurno = new List<HorarioOutputModel>();
 
-            // Its parameter is passed through to QuitarTurno but is not read there.
+            // Its parameter is the student to remove.
             EliminarAlumnoCommand = new Command(async (dynamicResource) => { await QuitarTurno(dynamicResource); });
+            ItemClickCommand = new Command(async (horario) => await Navigation.PushAsync(new DetailTurnosPage(((HorarioOutputModel)horario).IdHorario.ToString(), Date.ToString("yyyy-MM-dd"))));
+            IsBusyCommand = new Command(async () => { await GetTurnosAsync(); IsBusy = false; });
             // An empty placeholder avoids a null in SelectedHorarioTurno before the service reply
             // arrives. Assigning it also starts a slot load through the setter.
             SelectedHorarioTurno = new HorarioOutputModel();
@@ -206,16 +210,22 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
         }
 
         /// <summary>
-        /// Asks for confirmation and then reports success; no removal service is called here.
+        /// Asks for confirmation about the student passed in, has the service remove that booking
+        /// and reloads the students.
         /// </summary>
         private async Task QuitarTurno(object dynamicResource)
         {
-            bool result = await ShowMessageYesNoWithResult("¿Estas seguro de que quieres eliminar a Mateo?", "Aceptar", "Cancelar");
+            var alumno = (AlumnosEliminacionOutputModel)dynamicResource;
+            bool result = await ShowMessageYesNoWithResult("¿Estas seguro de que quieres eliminar a " + alumno.NombrePaciente + " " + alumno.ApellidoPaciente + "?", "Aceptar", "Cancelar");
 
             if (result)
             {
-
-                await ShowMessage("El alumno fue eliminado de tu turno", "Listo");
+                var response = await TurnosEliminacionService.EliminarAlumnoAsync(SelectedHorarioTurno.IdHorario, alumno.IdPaciente2, Date);
+                if (response.StatusCode == 200)
+                    await ShowMessage("El alumno fue eliminado de tu turno", "Listo");
+                else
+                    await ShowMessage("Error", response.Mensaje);
+                await GetTurnosDisponiblesAync();
             }
         }
 
