@@ -1,4 +1,5 @@
 using FenleTra.Views.Principal.MiPerfil;
+using FenleTra.Views.Principal.MisReservas;
 using FenleTra.Views.Principal.MisTurnos;
 using System;
 using System.Collections.Generic;
@@ -22,6 +23,7 @@ namespace FenleTra.Views.LayoutMaster
         {
             new Entrada { Titulo = "Mi Perfil", Pagina = () => new MiPerfilPage() },
             new Entrada { Titulo = "Reservas de turnos", Pagina = () => new SedesTurnosPage() },
+            new Entrada { Titulo = "Mis Reservas", Pagina = () => new MisReservasPage() },
         };
 
         public MasterPage()

@@ -73,6 +73,13 @@ namespace FenleTra.Server
         /// <summary>The bookings (tipo 0) or waiting-list places (tipo 1) of a schedule on a date.</summary>
         List<JsonNode> Reservas(HttpRequest q, int tipo) => Array("reservas").Where(r => Text(r, "Client") == q.Query["client"] && Text(r, "IdHorario") == q.Query["id"] && Text(r, "Fecha") == q.Query["fecha"] && r["Tipo"].GetValue<int>() == tipo).ToList();
 
+        JsonNode Encuesta(string client, string id) => Array("encuestas").FirstOrDefault(e => Text(e, "Client") == client && Text(e, "IdEncuesta") == id);
+
+        bool Respondida(JsonNode encuesta, string socio, string reserva) => Array("respuestas").Any(r => Text(r, "IdEncuesta") == Text(encuesta, "IdEncuesta") && Text(r, "Client") == Text(encuesta, "Client") && Text(r, "Socio") == socio && Text(r, "Reserva") == reserva);
+
+        /// <summary>A booking of the member named by client, socio and id.</summary>
+        JsonNode Reserva(HttpRequest q) => Array("reservas").FirstOrDefault(r => Text(r, "Client") == q.Query["client"] && Text(r, "Socio") == q.Query["socio"] && Text(r, "IdReserva") == q.Query["id"]);
+
         static int Number(JsonNode node, string name) => node[name].GetValue<int>();
 
         /// <summary>Gives the member a new password and mails it (the mail goes to this log).</summary>
@@ -208,6 +215,76 @@ namespace FenleTra.Server
                 Array("reservas").Remove(reserva);
                 return Message(200, "El alumno fue eliminado del turno");
             });
+
+            app.MapGet(p + "wsopciones_centro", (HttpRequest q) => Centro(q.Query["client"])?["Opciones"].DeepClone());
+
+            app.MapGet(p + "wsreservas_socio", (HttpRequest q) =>
+            {
+                var claseEncuesta = Array("encuestas").FirstOrDefault(e => Text(e, "Client") == q.Query["client"] && Text(e, "Tipo") == "clase");
+                return new JsonArray(Array("reservas").Where(r => Text(r, "Client") == q.Query["client"] && Text(r, "Socio") == q.Query["socio"] && Number(r, "Tipo") == 0)
+                    .OrderByDescending(r => Text(r, "Fecha")).Select(r =>
+                    {
+                        var h = Array("horarios").First(h => Text(h, "Client") == Text(r, "Client") && Text(h, "IdHorario") == Text(r, "IdHorario"));
+                        return (JsonNode)new JsonObject
+                        {
+                            ["IdReserva"] = Text(r, "IdReserva"),
+                            ["IdEncuesta"] = claseEncuesta == null ? null : Text(claseEncuesta, "IdEncuesta"),
+                            ["DescripcionConcepto"] = Text(h, "DescripcionConcepto") + " " + Text(h, "HoraInicio"),
+                            ["Fecha"] = Text(r, "Fecha"),
+                        };
+                    }).ToArray());
+            });
+
+            app.MapGet(p + "wsreserva_cancelar", (HttpRequest q) =>
+            {
+                var reserva = Reserva(q);
+                if (reserva == null) return Message(404, "La reserva no existe");
+                if (DateTime.Parse(Text(reserva, "Fecha")) < DateTime.Today)
+                    return Message(409, "No se puede cancelar una clase pasada");
+                Array("reservas").Remove(reserva);
+                return Message(200, "Reserva cancelada");
+            });
+
+            app.MapGet(p + "wsreserva_permiso", (HttpRequest q) =>
+            {
+                var reserva = Reserva(q);
+                if (reserva == null) return Results.NotFound();
+                return Results.Json(new JsonObject
+                {
+                    ["Permiso"] = $"{Text(reserva, "Client")}-{Text(reserva, "IdReserva")}-{Text(reserva, "Socio")}-{Text(reserva, "Fecha")}",
+                    ["Mensaje"] = "Presentá este código al ingresar",
+                });
+            });
+
+            app.MapGet(p + "wsencuesta", (HttpRequest q) => Encuesta(q.Query["client"], q.Query["id"])?.DeepClone());
+
+            app.MapGet(p + "wsencuesta_responder", (HttpRequest q) =>
+            {
+                var encuesta = Encuesta(q.Query["client"], q.Query["id"]);
+                if (encuesta == null) return Message(404, "La encuesta no existe");
+                if (!encuesta["Opciones"].AsArray().Any(o => Text(o, "Key") == q.Query["opcion"]))
+                    return Message(400, "La respuesta no es una opción de la encuesta");
+                if (Respondida(encuesta, q.Query["socio"], q.Query["reserva"]))
+                    return Message(409, "Ya respondiste esta encuesta");
+                Array("respuestas").Add(new JsonObject
+                {
+                    ["IdEncuesta"] = Text(encuesta, "IdEncuesta"),
+                    ["Client"] = Text(encuesta, "Client"),
+                    ["Socio"] = q.Query["socio"].ToString(),
+                    ["Reserva"] = q.Query["reserva"].ToString(),
+                    ["Opcion"] = q.Query["opcion"].ToString(),
+                    ["Comentario"] = q.Query["comentario"].ToString(),
+                });
+                return Message(200, "Gracias por tu respuesta");
+            });
+
+            app.MapGet(p + "wsddjj_preguntas", (HttpRequest q) =>
+                new JsonArray(Array("encuestas").Where(e => Text(e, "Client") == q.Query["client"] && Text(e, "Tipo") == "ddjj").Select(e => (JsonNode)new JsonObject
+                {
+                    ["IdEncuesta"] = Text(e, "IdEncuesta"),
+                    ["Titulo"] = Text(e, "Titulo"),
+                    ["IsVisible"] = Respondida(e, q.Query["socio"], q.Query["reserva"]),
+                }).ToArray()));
 
             app.MapGet(p + "wsrecuperar_clave", (HttpRequest q) =>
             {
