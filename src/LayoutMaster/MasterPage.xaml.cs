@@ -1,4 +1,5 @@
 using FenleTra.Views.Principal.MiPerfil;
+using FenleTra.Views.Principal.MisNotificaciones;
 using FenleTra.Views.Principal.MisReservas;
 using FenleTra.Views.Principal.MisTurnos;
 using System;
@@ -24,6 +25,8 @@ namespace FenleTra.Views.LayoutMaster
             new Entrada { Titulo = "Mi Perfil", Pagina = () => new MiPerfilPage() },
             new Entrada { Titulo = "Reservas de turnos", Pagina = () => new SedesTurnosPage() },
             new Entrada { Titulo = "Mis Reservas", Pagina = () => new MisReservasPage() },
+            new Entrada { Titulo = "Mis Experiencias", Pagina = () => new MisExperecienciasPage() },
+            new Entrada { Titulo = "Notificaciones", Pagina = () => new MisNotificacionesPage() },
         };
 
         public MasterPage()

@@ -286,6 +286,14 @@ namespace FenleTra.Server
                     ["IsVisible"] = Respondida(e, q.Query["socio"], q.Query["reserva"]),
                 }).ToArray()));
 
+            app.MapGet(p + "wsencuestas_socio", (HttpRequest q) =>
+                new JsonArray(Array("encuestas").Where(e => Text(e, "Client") == q.Query["client"] && Text(e, "Tipo") == "experiencia" && !Respondida(e, q.Query["socio"], ""))
+                    .Select(e => e.DeepClone()).ToArray()));
+
+            app.MapGet(p + "wsnotificaciones", (HttpRequest q) =>
+                new JsonArray(Array("notificaciones").Where(n => Text(n, "Client") == q.Query["client"] && (n["Socio"] == null || Text(n, "Socio") == q.Query["socio"]))
+                    .OrderByDescending(n => Text(n, "Fecha")).Select(n => n.DeepClone()).ToArray()));
+
             app.MapGet(p + "wsrecuperar_clave", (HttpRequest q) =>
             {
                 var socios = Array("socios").Where(s => string.Equals(Text(s, "Email"), q.Query["usuario"], StringComparison.OrdinalIgnoreCase) && Text(s, "Documento") == q.Query["documento"]).ToList();

@@ -1,0 +1,19 @@
+using FenleTra.Models;
+using FenleTra.Views.Principal.MiExperiencia;
+using Xamarin.Forms;
+
+namespace FenleTra.ViewModels.MasterPrincipal.Experiencia
+{
+    /// <summary>The centre's surveys that the member has not answered yet.</summary>
+    public class ExperienciasPageViewModel : ListaEncuestasViewModel
+    {
+        public ExperienciasPageViewModel()
+        {
+            LoadExperiencia();
+        }
+
+        protected override string Consulta => "wsencuestas_socio?client={client}&socio={socio}";
+
+        protected override Page Responder(EncuestaModel encuesta) => new MisExperienciasEncuestaPage(encuesta.IdEncuesta);
+    }
+}

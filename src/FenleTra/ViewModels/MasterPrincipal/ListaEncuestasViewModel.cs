@@ -1,0 +1,67 @@
+using FenleTra.DbLocal;
+using FenleTra.Dependency;
+using FenleTra.Models;
+using FenleTra.Services;
+using System;
+using System.Collections.Generic;
+using System.Windows.Input;
+using Xamarin.Forms;
+
+namespace FenleTra.ViewModels.MasterPrincipal
+{
+    /// <summary>A list of surveys or questions of the member; a tapped one opens its answer page.</summary>
+    public abstract class ListaEncuestasViewModel : MasterViewModel
+    {
+        protected ListaEncuestasViewModel()
+        {
+            IsBusyCommand = new Command(LoadExperiencia);
+            ItemClickCommand = new Command(async item => await Navigation.PushAsync(Responder((EncuestaModel)item)));
+        }
+
+        List<EncuestaModel> listExperiencia;
+        public List<EncuestaModel> ListExperiencia
+        {
+            get { return listExperiencia; }
+            set { SetProperty(ref listExperiencia, value); }
+        }
+
+        EncuestaModel selectedItemExperiencia;
+        public EncuestaModel SelectedItemExperiencia
+        {
+            get { return selectedItemExperiencia; }
+            set { SetProperty(ref selectedItemExperiencia, value); }
+        }
+
+        bool isBussy;
+        public bool IsBussy
+        {
+            get { return isBussy; }
+            set { SetProperty(ref isBussy, value); }
+        }
+
+        public ICommand IsBusyCommand { get; set; }
+        public ICommand ItemClickCommand { get; set; }
+
+        /// <summary>The service's path and query after the client and member.</summary>
+        protected abstract string Consulta { get; }
+
+        protected abstract Page Responder(EncuestaModel encuesta);
+
+        public async void LoadExperiencia()
+        {
+            try
+            {
+                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
+                var _user = new DbContext().GetUsuario();
+                ServiceClient client = new ServiceClient();
+                ListExperiencia = await client.GetListAllWithParam<List<EncuestaModel>>(Configuration.BaseUrl, "pnl/spapp/" + Consulta.Replace("{client}", _user.Client).Replace("{socio}", _user.IdUser.ToString()));
+            }
+            catch (Exception)
+            {
+                App.MessageError("No se pudo conectar con el servicio");
+            }
+            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            IsBussy = false;
+        }
+    }
+}
