@@ -1,5 +1,6 @@
 using FenleTra.Views.Principal.MiPerfil;
 using FenleTra.Views.Principal.MisNotificaciones;
+using FenleTra.Views.Principal.MisPlanes;
 using FenleTra.Views.Principal.MisReservas;
 using FenleTra.Views.Principal.MisTurnos;
 using System;
@@ -27,6 +28,8 @@ namespace FenleTra.Views.LayoutMaster
             new Entrada { Titulo = "Mis Reservas", Pagina = () => new MisReservasPage() },
             new Entrada { Titulo = "Mis Experiencias", Pagina = () => new MisExperecienciasPage() },
             new Entrada { Titulo = "Notificaciones", Pagina = () => new MisNotificacionesPage() },
+            new Entrada { Titulo = "Mi Plan de Entrenamiento", Pagina = () => new MiPlanPage("PLAN") },
+            new Entrada { Titulo = "WOD", Pagina = () => new MiPlanPage("WOD") },
         };
 
         public MasterPage()

@@ -80,6 +80,11 @@ namespace FenleTra.Server
         /// <summary>A booking of the member named by client, socio and id.</summary>
         JsonNode Reserva(HttpRequest q) => Array("reservas").FirstOrDefault(r => Text(r, "Client") == q.Query["client"] && Text(r, "Socio") == q.Query["socio"] && Text(r, "IdReserva") == q.Query["id"]);
 
+        JsonNode Plan(HttpRequest q) => Array("planes").FirstOrDefault(pl => Text(pl, "Client") == q.Query["client"] && Text(pl, "IdPlan") == q.Query["plan"]);
+
+        /// <summary>The items of a list in the data, each without its nested list.</summary>
+        static JsonArray Sin(IEnumerable<JsonNode> items, string nested) => new(items.Select(i => { var c = i.DeepClone().AsObject(); c.Remove(nested); return (JsonNode)c; }).ToArray());
+
         static int Number(JsonNode node, string name) => node[name].GetValue<int>();
 
         /// <summary>Gives the member a new password and mails it (the mail goes to this log).</summary>
@@ -293,6 +298,14 @@ namespace FenleTra.Server
             app.MapGet(p + "wsnotificaciones", (HttpRequest q) =>
                 new JsonArray(Array("notificaciones").Where(n => Text(n, "Client") == q.Query["client"] && (n["Socio"] == null || Text(n, "Socio") == q.Query["socio"]))
                     .OrderByDescending(n => Text(n, "Fecha")).Select(n => n.DeepClone()).ToArray()));
+
+            app.MapGet(p + "wsplanes_socio", (HttpRequest q) =>
+                Sin(Array("planes").Where(pl => Text(pl, "Client") == q.Query["client"] && Text(pl, "Socio") == q.Query["socio"] && Text(pl, "Tipo") == q.Query["tipo"]), "Partes"));
+
+            app.MapGet(p + "wsplan_partes", (HttpRequest q) => Sin(Plan(q)?["Partes"].AsArray() ?? new JsonArray(), "Ejercicios"));
+
+            app.MapGet(p + "wsplan_ejercicios", (HttpRequest q) =>
+                Plan(q)?["Partes"].AsArray().FirstOrDefault(pa => Text(pa, "IdSubPlan") == q.Query["parte"])?["Ejercicios"].DeepClone() ?? new JsonArray());
 
             app.MapGet(p + "wsrecuperar_clave", (HttpRequest q) =>
             {

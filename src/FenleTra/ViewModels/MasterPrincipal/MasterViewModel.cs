@@ -1,7 +1,11 @@
 using FenleTra.DbLocal;
+using FenleTra.Dependency;
+using FenleTra.Models;
+using FenleTra.Services;
 using FenleTra.ViewModels.Base;
 using FenleTra.Views.LayoutMaster;
 using FenleTra.Views.Session;
+using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Windows.Input;
@@ -38,6 +42,29 @@ namespace FenleTra.ViewModels.MasterPrincipal
         protected Task ShowMessage(string title, string message) => Application.Current.MainPage.DisplayAlert(title, message, "Aceptar");
 
         protected Task<bool> ShowMessageYesNoWithResult(string message, string accept, string cancel) => Application.Current.MainPage.DisplayAlert("Confirmar", message, accept, cancel);
+
+        /// <summary>
+        /// A GET of the service for the signed-in member, behind the progress dialog; on failure
+        /// it says so and gives default(T). Clears IsBusy, as a refresh ends here.
+        /// </summary>
+        protected async Task<T> Consultar<T>(Func<Usuario, string> ruta)
+        {
+            var result = default(T);
+            try
+            {
+                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
+                var _user = new DbContext().GetUsuario();
+                ServiceClient client = new ServiceClient();
+                result = await client.GetListAllWithParam<T>(Configuration.BaseUrl, "pnl/spapp/" + ruta(_user));
+            }
+            catch (Exception)
+            {
+                App.MessageError("No se pudo conectar con el servicio");
+            }
+            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            IsBusy = false;
+            return result;
+        }
 
         /// <summary>With no signed-in member left, the session ends and the app returns to sign-in.</summary>
         protected void CerrarSesionPorReglamento()
