@@ -3,6 +3,8 @@ using FenleTra.Views.Principal.MisNotificaciones;
 using FenleTra.Views.Principal.MisPlanes;
 using FenleTra.Views.Principal.MisReservas;
 using FenleTra.Views.Principal.MisTurnos;
+using FenleTra.Views.Principal.OnDemand;
+using FenleTra.Views.Principal.Vivo;
 using System;
 using System.Collections.Generic;
 using Xamarin.Forms;
@@ -30,6 +32,8 @@ namespace FenleTra.Views.LayoutMaster
             new Entrada { Titulo = "Notificaciones", Pagina = () => new MisNotificacionesPage() },
             new Entrada { Titulo = "Mi Plan de Entrenamiento", Pagina = () => new MiPlanPage("PLAN") },
             new Entrada { Titulo = "WOD", Pagina = () => new MiPlanPage("WOD") },
+            new Entrada { Titulo = "On Demand", Pagina = () => new TipoClasesPage() },
+            new Entrada { Titulo = "Clases en Vivo", Pagina = () => new SedesVivoPage() },
         };
 
         public MasterPage()

@@ -307,6 +307,22 @@ namespace FenleTra.Server
             app.MapGet(p + "wsplan_ejercicios", (HttpRequest q) =>
                 Plan(q)?["Partes"].AsArray().FirstOrDefault(pa => Text(pa, "IdSubPlan") == q.Query["parte"])?["Ejercicios"].DeepClone() ?? new JsonArray());
 
+            app.MapGet(p + "wsondemand_tipos", (HttpRequest q) =>
+                new JsonArray(Array("ondemand_tipos").Where(t => Text(t, "Client") == q.Query["client"]).Select(t => t.DeepClone()).ToArray()));
+
+            app.MapGet(p + "wsondemand_tipo", (HttpRequest q) =>
+                Array("ondemand_tipos").FirstOrDefault(t => Text(t, "Client") == q.Query["client"] && Text(t, "IdClase") == q.Query["id"])?.DeepClone());
+
+            app.MapGet(p + "wsondemand_clases", (HttpRequest q) =>
+                new JsonArray(Array("ondemand_clases").Where(c => Text(c, "Client") == q.Query["client"] && Text(c, "Tipo") == q.Query["tipo"]).Select(c => c.DeepClone()).ToArray()));
+
+            // The live classes of a venue on a date: those given on that day of the week.
+            app.MapGet(p + "wsvivo_clases", (HttpRequest q) =>
+            {
+                var dia = (int)DateTime.Parse(q.Query["fecha"]).DayOfWeek;
+                return Sin(Array("vivo").Where(v => Text(v, "Client") == q.Query["client"] && Text(v, "Sede") == q.Query["sede"] && v["Dias"].AsArray().Any(d => d.GetValue<int>() == dia)), "Dias");
+            });
+
             app.MapGet(p + "wsrecuperar_clave", (HttpRequest q) =>
             {
                 var socios = Array("socios").Where(s => string.Equals(Text(s, "Email"), q.Query["usuario"], StringComparison.OrdinalIgnoreCase) && Text(s, "Documento") == q.Query["documento"]).ToList();

@@ -17,5 +17,8 @@ namespace FenleTra.Models
 
         [Ignore]
         public ImageSource ImageConvert => Helpers.ImageConvert.ConvertToBase(Logo);
+
+        [Ignore]
+        public ImageSource ImageLogoConvert => Helpers.ImageConvert.ConvertToBase(Logo);
     }
 }
