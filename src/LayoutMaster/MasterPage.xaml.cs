@@ -1,4 +1,8 @@
+using FenleTra.Views.Principal.MiConfiguarion;
 using FenleTra.Views.Principal.MiPerfil;
+using FenleTra.Views.Principal.MisBeneficios;
+using FenleTra.Views.Principal.MisContratos;
+using FenleTra.Views.Principal.MisIndicadores;
 using FenleTra.Views.Principal.MisNotificaciones;
 using FenleTra.Views.Principal.MisPlanes;
 using FenleTra.Views.Principal.MisReservas;
@@ -34,6 +38,10 @@ namespace FenleTra.Views.LayoutMaster
             new Entrada { Titulo = "WOD", Pagina = () => new MiPlanPage("WOD") },
             new Entrada { Titulo = "On Demand", Pagina = () => new TipoClasesPage() },
             new Entrada { Titulo = "Clases en Vivo", Pagina = () => new SedesVivoPage() },
+            new Entrada { Titulo = "Mis Contratos", Pagina = () => new MisContratosPage() },
+            new Entrada { Titulo = "Mis Beneficios", Pagina = () => new MisBeneficiosPage() },
+            new Entrada { Titulo = "Indicadores", Pagina = () => new SedesIndicadoresPage() },
+            new Entrada { Titulo = "Configuración", Pagina = () => new MiConfiguracionPage() },
         };
 
         public MasterPage()

@@ -135,6 +135,24 @@ namespace FenleTra.Server
                         ["Sede_domicilio"] = Text(s, "Sede_domicilio"),
                     })).ToArray()));
 
+            app.MapGet(p + "wsindicadores_sede", (HttpRequest q) =>
+                Centro(q.Query["client"])?["Sedes"].AsArray().FirstOrDefault(s => Text(s, "Sede") == q.Query["sede"])?["Indicadores"].DeepClone());
+
+            // The member's data with the current contract, if any.
+            app.MapGet(p + "wscontrato_socio", (HttpRequest q) =>
+            {
+                var socio = Socio(q);
+                if (socio == null) return Results.NotFound();
+                var contrato = socio["Contrato"]?.DeepClone().AsObject() ?? new JsonObject();
+                foreach (var campo in new[] { "Nombre", "Nrosocio", "Categoria", "Imagen" })
+                    contrato[campo] = Text(socio, campo);
+                return Results.Json(contrato);
+            });
+
+            app.MapGet(p + "wspublicidad", (HttpRequest q) => Centro(q.Query["client"])?["Publicidad"].DeepClone());
+
+            app.MapGet(p + "wscredencial", (HttpRequest q) => Centro(q.Query["client"])?["Credencial"].DeepClone());
+
             app.MapGet(p + "wsturnero_horarios", (HttpRequest q) =>
                 new JsonArray(Array("horarios").Where(h => Text(h, "Client") == q.Query["client"]).Select(h => h.DeepClone()).ToArray()));
 

@@ -33,6 +33,11 @@ namespace Xamarin.Essentials
         public static DateTime Get(string key, DateTime defaultValue) =>
             Find(key) is string value ? DateTime.FromBinary(long.Parse(value, CultureInfo.InvariantCulture)) : defaultValue;
 
+        public static bool Get(string key, bool defaultValue) =>
+            Find(key) is string value ? bool.Parse(value) : defaultValue;
+
+        public static void Set(string key, bool value) => Write(key, value.ToString());
+
         public static void Set(string key, int value) => Write(key, value.ToString(CultureInfo.InvariantCulture));
     }
 }

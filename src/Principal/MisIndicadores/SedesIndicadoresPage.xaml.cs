@@ -3,7 +3,6 @@ using FenleTra.ViewModels.MasterPrincipal.Indicadores;
 using Xamarin.Forms;
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
-using static FenleTra.Constantes.CConstantesIOS;
 
 namespace FenleTra.Views.Principal.MisIndicadores
 {

@@ -1,0 +1,9 @@
+namespace FenleTra.Models
+{
+    /// <summary>A figure of a venue.</summary>
+    public class IndicadorModel
+    {
+        public string Nombre { get; set; }
+        public string Valor { get; set; }
+    }
+}
