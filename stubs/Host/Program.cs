@@ -11,7 +11,8 @@ string Run(Func<string> step)
     catch (Exception e) { return "! error: " + e.Message; }
 }
 
-Console.WriteLine(Run(() => { headless.Start(); return null; }));
+var failed = Run(() => { headless.Start(); return null; });
+if (failed != null) Console.WriteLine(failed);
 while (true)
 {
     Console.WriteLine(Run(headless.Render));

@@ -1,7 +1,4 @@
-using FenleTra.DbLocal;
-using FenleTra.Dependency;
 using FenleTra.Models;
-using FenleTra.Services;
 using System;
 using System.Collections.Generic;
 using System.Windows.Input;
@@ -66,20 +63,9 @@ namespace FenleTra.ViewModels.MasterPrincipal
 
         async void LoadEncuesta(string tituloPagina)
         {
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                var encuesta = await client.GetListAllWithParam<EncuestaModel>(Configuration.BaseUrl, "pnl/spapp/wsencuesta" + "?client=" + _user.Client + "&id=" + IdEncuesta);
-                Titulo = tituloPagina ?? encuesta.Titulo;
-                ListaPicker = encuesta.Opciones;
-            }
-            catch (Exception)
-            {
-                App.MessageError("No se pudo cargar la encuesta");
-            }
-            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            var encuesta = await Consultar<EncuestaModel>(u => "wsencuesta?client=" + u.Client + "&id=" + IdEncuesta);
+            Titulo = tituloPagina ?? encuesta?.Titulo;
+            ListaPicker = encuesta?.Opciones;
         }
 
         /// <summary>With no option picked it says so and sends nothing.</summary>
@@ -90,26 +76,8 @@ namespace FenleTra.ViewModels.MasterPrincipal
                 App.MessageError("Debe seleccionar una respuesta");
                 return;
             }
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                var response = await client.GetListAllWithParam<ResponseMessage>(Configuration.BaseUrl, "pnl/spapp/wsencuesta_responder" + "?client=" + _user.Client + "&socio=" + _user.IdUser + "&id=" + IdEncuesta + "&reserva=" + IdReserva + "&opcion=" + SelectedPicker.Key + "&comentario=" + Uri.EscapeDataString(Comentario ?? ""));
-                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
-                if (response.StatusCode == 200)
-                {
-                    btnValorarIsEnabled = false;
-                    App.MessageSuccess(response.Mensaje);
-                }
-                else
-                    App.MessageError(response.Mensaje);
-            }
-            catch (Exception)
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
-                App.MessageError("No se pudo conectar con el servicio");
-            }
+            if (await Enviar(u => "wsencuesta_responder?client=" + u.Client + "&socio=" + u.IdUser + "&id=" + IdEncuesta + "&reserva=" + IdReserva + "&opcion=" + SelectedPicker.Key + "&comentario=" + Uri.EscapeDataString(Comentario ?? "")))
+                btnValorarIsEnabled = false;
         }
     }
 }

@@ -1,8 +1,4 @@
-using FenleTra.DbLocal;
-using FenleTra.Dependency;
 using FenleTra.Models;
-using FenleTra.Services;
-using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -42,25 +38,14 @@ namespace FenleTra.ViewModels.MasterPrincipal
         public ICommand IsBusyCommand { get; set; }
         public ICommand ItemClickCommand { get; set; }
 
-        /// <summary>The service's path and query after the client and member.</summary>
-        protected abstract string Consulta { get; }
+        /// <summary>The service's path and query for the signed-in member.</summary>
+        protected abstract string Consulta(Usuario usuario);
 
         protected abstract Page Responder(EncuestaModel encuesta);
 
         public async void LoadExperiencia()
         {
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                ListExperiencia = await client.GetListAllWithParam<List<EncuestaModel>>(Configuration.BaseUrl, "pnl/spapp/" + Consulta.Replace("{client}", _user.Client).Replace("{socio}", _user.IdUser.ToString()));
-            }
-            catch (Exception)
-            {
-                App.MessageError("No se pudo conectar con el servicio");
-            }
-            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            ListExperiencia = await Consultar<List<EncuestaModel>>(Consulta);
             IsBussy = false;
         }
     }

@@ -66,6 +66,17 @@ namespace FenleTra.ViewModels.MasterPrincipal
             return result;
         }
 
+        /// <summary>An action on the service: its message shown as success or error; true when done.</summary>
+        protected async Task<bool> Enviar(Func<Usuario, string> ruta)
+        {
+            var response = await Consultar<ResponseMessage>(ruta);
+            if (response?.StatusCode == 200)
+                App.MessageSuccess(response.Mensaje);
+            else if (response != null)
+                App.MessageError(response.Mensaje);
+            return response?.StatusCode == 200;
+        }
+
         /// <summary>With no signed-in member left, the session ends and the app returns to sign-in.</summary>
         protected void CerrarSesionPorReglamento()
         {

@@ -1,8 +1,4 @@
-using FenleTra.DbLocal;
-using FenleTra.Dependency;
 using FenleTra.Models;
-using FenleTra.Services;
-using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -33,19 +29,7 @@ namespace FenleTra.ViewModels.MasterPrincipal
 
         async void LoadSedes()
         {
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                ListReservas = await client.GetListAllWithParam<List<SedeModel>>(Configuration.BaseUrl, "pnl/spapp/wssedes" + "?client=" + _user.Client);
-            }
-            catch (Exception)
-            {
-                App.MessageError("No se pudo conectar con el servicio");
-            }
-            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
-            IsBusy = false;
+            ListReservas = await Consultar<List<SedeModel>>(u => "wssedes?client=" + u.Client);
         }
     }
 }

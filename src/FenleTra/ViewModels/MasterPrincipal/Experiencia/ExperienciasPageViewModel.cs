@@ -12,7 +12,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Experiencia
             LoadExperiencia();
         }
 
-        protected override string Consulta => "wsencuestas_socio?client={client}&socio={socio}";
+        protected override string Consulta(Usuario u) => "wsencuestas_socio?client=" + u.Client + "&socio=" + u.IdUser;
 
         protected override Page Responder(EncuestaModel encuesta) => new MisExperienciasEncuestaPage(encuesta.IdEncuesta);
     }

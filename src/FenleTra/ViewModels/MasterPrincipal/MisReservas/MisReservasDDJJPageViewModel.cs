@@ -14,7 +14,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.MisReservas
             this.IdReserva = IdReserva;
         }
 
-        protected override string Consulta => "wsddjj_preguntas?client={client}&socio={socio}&reserva=" + IdReserva;
+        protected override string Consulta(Usuario u) => "wsddjj_preguntas?client=" + u.Client + "&socio=" + u.IdUser + "&reserva=" + IdReserva;
 
         protected override Page Responder(EncuestaModel encuesta) => new MisReservasDDJJEncuestaPage(encuesta.IdEncuesta, IdReserva);
     }

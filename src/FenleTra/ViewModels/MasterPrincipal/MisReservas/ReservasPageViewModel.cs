@@ -1,9 +1,5 @@
-using FenleTra.DbLocal;
-using FenleTra.Dependency;
 using FenleTra.Models;
-using FenleTra.Services;
 using FenleTra.Views.Principal.MisReservas;
-using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -80,23 +76,12 @@ namespace FenleTra.ViewModels.MasterPrincipal.MisReservas
 
         async void LoadReservas()
         {
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                var opciones = await client.GetListAllWithParam<OpcionesCentroModel>(Configuration.BaseUrl, "pnl/spapp/wsopciones_centro" + "?client=" + _user.Client);
-                btnEncuestaIsEnabled = opciones.Encuesta;
-                btnPermisoIsEnabled = opciones.Permiso;
-                btnDDJJIsEnabled = opciones.DDJJ;
-                imgCancelarIsVisible = opciones.Cancelar;
-                ListhistorialReserva = await client.GetListAllWithParam<List<ReservaModel>>(Configuration.BaseUrl, "pnl/spapp/wsreservas_socio" + "?client=" + _user.Client + "&socio=" + _user.IdUser);
-            }
-            catch (Exception)
-            {
-                App.MessageError("No se pudo conectar con el servicio");
-            }
-            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            var opciones = await Consultar<OpcionesCentroModel>(u => "wsopciones_centro?client=" + u.Client) ?? new OpcionesCentroModel();
+            btnEncuestaIsEnabled = opciones.Encuesta;
+            btnPermisoIsEnabled = opciones.Permiso;
+            btnDDJJIsEnabled = opciones.DDJJ;
+            imgCancelarIsVisible = opciones.Cancelar;
+            ListhistorialReserva = await Consultar<List<ReservaModel>>(u => "wsreservas_socio?client=" + u.Client + "&socio=" + u.IdUser);
             IsBussy = false;
         }
 
@@ -105,26 +90,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.MisReservas
         {
             if (!imgCancelarIsVisible || !await ShowMessageYesNoWithResult("¿Cancelar la reserva de " + reserva.DescripcionConcepto + " del " + reserva.Fecha + "?", "Aceptar", "Cancelar"))
                 return;
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                var response = await client.GetListAllWithParam<ResponseMessage>(Configuration.BaseUrl, "pnl/spapp/wsreserva_cancelar" + "?client=" + _user.Client + "&socio=" + _user.IdUser + "&id=" + reserva.IdReserva);
-                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
-                if (response.StatusCode == 200)
-                {
-                    App.MessageSuccess(response.Mensaje);
-                    LoadReservas();
-                }
-                else
-                    App.MessageError(response.Mensaje);
-            }
-            catch (Exception)
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogHide();
-                App.MessageError("No se pudo conectar con el servicio");
-            }
+            if (await Enviar(u => "wsreserva_cancelar?client=" + u.Client + "&socio=" + u.IdUser + "&id=" + reserva.IdReserva))
+                LoadReservas();
         }
     }
 }

@@ -1,15 +1,9 @@
-using FenleTra.DbLocal;
-using FenleTra.Dependency;
 using FenleTra.Models;
-using FenleTra.Services;
-using FenleTra.ViewModels.Base;
-using System;
-using Xamarin.Forms;
 
 namespace FenleTra.ViewModels.MasterPrincipal.MisReservas
 {
     /// <summary>A booking's access permit, shown as a QR code.</summary>
-    public class ReservasPermisoPageViewModel : BindableBase
+    public class ReservasPermisoPageViewModel : MasterViewModel
     {
         public ReservasPermisoPageViewModel(string IdReserva)
         {
@@ -32,20 +26,9 @@ namespace FenleTra.ViewModels.MasterPrincipal.MisReservas
 
         async void LoadPermiso(string IdReserva)
         {
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                var response = await client.GetListAllWithParam<PermisoModel>(Configuration.BaseUrl, "pnl/spapp/wsreserva_permiso" + "?client=" + _user.Client + "&socio=" + _user.IdUser + "&id=" + IdReserva);
-                Permiso = response.Permiso;
-                Mensaje = response.Mensaje;
-            }
-            catch (Exception)
-            {
-                App.MessageError("No se pudo obtener el permiso");
-            }
-            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            var response = await Consultar<PermisoModel>(u => "wsreserva_permiso?client=" + u.Client + "&socio=" + u.IdUser + "&id=" + IdReserva);
+            Permiso = response?.Permiso;
+            Mensaje = response?.Mensaje;
         }
     }
 }

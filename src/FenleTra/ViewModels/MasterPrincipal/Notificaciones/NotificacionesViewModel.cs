@@ -1,9 +1,5 @@
-using FenleTra.DbLocal;
-using FenleTra.Dependency;
 using FenleTra.Models;
-using FenleTra.Services;
 using FenleTra.Views.Principal.MisNotificaciones;
-using System;
 using System.Collections.Generic;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -53,20 +49,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Notificaciones
 
         async void LoadNotificaciones()
         {
-            try
-            {
-                DependencyService.Get<IProgressDialog>().ProgressDialogShow();
-                var _user = new DbContext().GetUsuario();
-                ServiceClient client = new ServiceClient();
-                var opciones = await client.GetListAllWithParam<OpcionesCentroModel>(Configuration.BaseUrl, "pnl/spapp/wsopciones_centro" + "?client=" + _user.Client);
-                btnEncuestaIsEnabled = opciones.Encuesta;
-                ListNotificaciones = await client.GetListAllWithParam<List<NotificacionModel>>(Configuration.BaseUrl, "pnl/spapp/wsnotificaciones" + "?client=" + _user.Client + "&socio=" + _user.IdUser);
-            }
-            catch (Exception)
-            {
-                App.MessageError("No se pudo conectar con el servicio");
-            }
-            DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+            btnEncuestaIsEnabled = (await Consultar<OpcionesCentroModel>(u => "wsopciones_centro?client=" + u.Client))?.Encuesta ?? false;
+            ListNotificaciones = await Consultar<List<NotificacionModel>>(u => "wsnotificaciones?client=" + u.Client + "&socio=" + u.IdUser);
             IsBussy = false;
         }
 
