@@ -11,7 +11,7 @@ namespace FenleTra.Platform
     {
         public UiLoop Loop { get; }
         public PlatformServices Services { get; }
-        public Screen Screen { get; private set; }
+        public Screen Screen { get; } = new Screen();
 
         public Headless()
         {
@@ -24,18 +24,16 @@ namespace FenleTra.Platform
             DependencyService.Register<IProgressDialog, ProgressDialog>();
             App.Ancho = 1080;
             App.Alto = 1920;
+            Loop.WaitingForUser = () => Screen.HasDialog;
+            Loop.EachTurn = Screen.Attach;
+            ZXing.Mobile.MobileBarcodeScanner.Camera = Screen.Camera;
         }
 
         /// <summary>Starts the app as LoadApplication(new App()) would, and runs it until idle.</summary>
-        public App Start()
+        public void Start()
         {
-            Screen = new Screen();
-            Loop.WaitingForUser = () => Screen.HasDialog;
-            ZXing.Mobile.MobileBarcodeScanner.Camera = Screen.Camera;
-            Loop.EachTurn = Screen.Attach;
-            var app = new App();
+            new App();
             Idle();
-            return app;
         }
 
         public void Idle() => Loop.RunUntilIdle();

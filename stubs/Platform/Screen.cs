@@ -235,8 +235,6 @@ namespace FenleTra.Platform
             }
         }
 
-        public Element ElementAt(int number) => lines[number - 1].Element;
-
         /// <summary>Carries out one typed command; returns what went wrong, or null.</summary>
         public string Execute(string command)
         {

@@ -60,8 +60,6 @@ namespace FenleTra.Server
             {
                 ["Client"] = Text(socio, "Client"),
                 ["IdUser"] = socio["IdUser"].GetValue<int>(),
-                ["Nombre"] = Text(socio, "Nombre"),
-                ["Email"] = Text(socio, "Email"),
                 ["Documento"] = Text(socio, "Documento"),
                 ["NombreApp"] = Text(centro, "NombreApp"),
                 ["Logo"] = Text(centro, "Logo"),

@@ -8,8 +8,6 @@ namespace FenleTra.Models
     {
         public string Client { get; set; }
         public int IdUser { get; set; }
-        public string Nombre { get; set; }
-        public string Email { get; set; }
         public string Documento { get; set; }
         public string NombreApp { get; set; }
         public string Logo { get; set; }
