@@ -75,6 +75,16 @@ namespace FenleTra.Tests
         /// <summary>A request to the service outside the app, as another member's phone would send it.</summary>
         protected string Service(string path) => new System.Net.Http.HttpClient().GetStringAsync(server.Urls.First() + "/pnl/spapp/" + path).Result;
 
+        /// <summary>Starts the app, signs in (choosing the centre of a member of several) and opens a menu entry.</summary>
+        protected void Open(string entrada, string email = "martin@example.com", string documento = "28999000", string password = "clave2", string centro = null)
+        {
+            Phone.Start();
+            SignIn(email, documento, password);
+            if (centro != null) Do("tap", centro);
+            Phone.Do("menu");
+            Do("tap", "row " + entrada);
+        }
+
         protected void SignIn(string email, string documento, string password, bool recuerdame = false)
         {
             Do("type", "\"Email\"", email);

@@ -4,14 +4,6 @@ namespace FenleTra.Tests
 {
     public class EncuestasTests : AppTest
     {
-        void Open(string entrada)
-        {
-            Phone.Start();
-            SignIn("martin@example.com", "28999000", "clave2");
-            Phone.Do("menu");
-            Do("tap", "row " + entrada);
-        }
-
         [Fact]
         public void AnsweredSurveyLeavesTheList()
         {

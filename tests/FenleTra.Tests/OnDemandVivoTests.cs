@@ -7,14 +7,6 @@ namespace FenleTra.Tests
 {
     public class OnDemandVivoTests : AppTest
     {
-        void Open(string entrada)
-        {
-            Phone.Start();
-            SignIn("martin@example.com", "28999000", "clave2");
-            Phone.Do("menu");
-            Do("tap", "row " + entrada);
-        }
-
         static string Next(DayOfWeek day)
         {
             var date = DateTime.Today;

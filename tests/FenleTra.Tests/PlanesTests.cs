@@ -6,14 +6,6 @@ namespace FenleTra.Tests
 {
     public class PlanesTests : AppTest
     {
-        void Open(string entrada, string email = "martin@example.com", string documento = "28999000", string password = "clave2")
-        {
-            Phone.Start();
-            SignIn(email, documento, password);
-            Phone.Do("menu");
-            Do("tap", "row " + entrada);
-        }
-
         [Fact]
         public void PlanPartsRoutineAndExercisePages()
         {

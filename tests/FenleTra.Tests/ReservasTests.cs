@@ -7,19 +7,11 @@ namespace FenleTra.Tests
     {
         static readonly string Fecha = DateTime.Now.AddDays(6).ToString("yyyy-MM-dd");
 
-        void OpenBookings()
-        {
-            Phone.Start();
-            SignIn("martin@example.com", "28999000", "clave2");
-            Phone.Do("menu");
-            Do("tap", "row Mis Reservas");
-        }
-
         [Fact]
         public void ListAndCancelBookings()
         {
             Service($"wsturnero_reserva_x_fecha?client=norte&id=3&socio=102&fecha={Fecha}&tipo_reserva=0");
-            OpenBookings();
+            Open("Mis Reservas");
             Assert.Matches($@"row Yoga 20:00:00 \| {Fecha}[\s\S]*row Funcional 9:00:00 \| 2025-01-10", Screen);
             Do("tap", "row Yoga");
             Answer("Aceptar");
@@ -35,7 +27,7 @@ namespace FenleTra.Tests
         [Fact]
         public void PermitShowsItsCode()
         {
-            OpenBookings();
+            Open("Mis Reservas");
             Do("tap", "button Permiso");
             Assert.Contains("barcode QR_CODE: norte-1-102-2025-01-10", Screen);
             Assert.Contains("Presentá este código al ingresar", Screen);
@@ -44,7 +36,7 @@ namespace FenleTra.Tests
         [Fact]
         public void RateAClassOnce()
         {
-            OpenBookings();
+            Open("Mis Reservas");
             Do("tap", "button Encuesta");
             Assert.Contains("Funcional 9:00:00", Screen);
             Do("tap", "button Valorar");
@@ -66,7 +58,7 @@ namespace FenleTra.Tests
         [Fact]
         public void HealthDeclarationMarksAnsweredQuestions()
         {
-            OpenBookings();
+            Open("Mis Reservas");
             Do("tap", "button DDJJ");
             Assert.DoesNotContain("imgOk.png", Screen);
             Do("tap", "row ¿Tuviste fiebre");

@@ -11,11 +11,7 @@ namespace FenleTra.Tests
 
         void OpenSchedules(string email, string documento, string password, string centro = null)
         {
-            Phone.Start();
-            SignIn(email, documento, password);
-            if (centro != null) Do("tap", centro);
-            Phone.Do("menu");
-            Do("tap", "row Reservas de turnos");
+            Open("Reservas de turnos", email, documento, password, centro);
             Do("tap", "Norte Centro");
         }
 
