@@ -169,11 +169,11 @@ namespace FenleTra.Server
                 });
             });
 
-            // Seat rows only for a class with a room layout; no body for the others.
+            // Seat rows only for a class with a room layout; an empty list for the others.
             app.MapGet(p + "wsturnero_detalle_x_fecha_salas", (HttpRequest q) =>
             {
                 var h = Horario(q);
-                if (h?["Sector"] == null) return Results.NoContent();
+                if (h?["Sector"] == null) return Results.Json(new JsonArray());
                 var tomadas = Reservas(q, 0).Select(r => Text(r, "Ubicacion")).ToHashSet();
                 return Results.Json(new JsonArray(Enumerable.Range(1, Number(h, "Cupo")).Select(i => (JsonNode)new JsonObject
                 {

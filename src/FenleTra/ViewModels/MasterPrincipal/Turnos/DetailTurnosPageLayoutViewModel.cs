@@ -1368,11 +1368,12 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                         // rows, no seat slot is touched and DetailSalas stays the empty instance
                         // created above.
                         var responses = await client.GetListAllWithParam<List<DetailTurnosSalasModel>>(Configuration.BaseUrl, "pnl/spapp/wsturnero_detalle_x_fecha_salas" + "?client=" + _user.Client + "&id=" + Id + "&fecha=" + TurnoFecha + "");
-                        // When the seat map comes back, even as an empty list, this block
-                        // overrides the flags chosen from Cupo. The class button and both
-                        // waiting-list flags end up hidden. IsEnabled keeps the value set above.
-                        // The Cupo-based choice only stands when this second response is null.
-                        if (responses != null)
+                        // When the seat map comes back with seat rows, this block overrides the
+                        // flags chosen from Cupo, as the seats are booked one by one. The class
+                        // button and both waiting-list flags end up hidden. IsEnabled keeps the
+                        // value set above. The Cupo-based choice stands when this second response
+                        // is null or empty.
+                        if (responses != null && responses.Count > 0)
                         {
                             IsVisible = false;
                             IsVisibleLista = false;
