@@ -1298,8 +1298,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
         /// Fetches the class detail and then the seat map for IDDetail on TurnoFecha, and sets the
         /// button flags and the sixty seat slots. It is async void, so callers, including the
         /// constructor, return before it finishes and cannot observe its exceptions. Any exception
-        /// is swallowed after hiding the progress dialog, which leaves whatever state was set up to
-        /// that point.
+        /// hides the progress dialog and is reported as an error, which leaves whatever state was
+        /// set up to that point.
         /// </summary>
         public async void LoadDetailTurnos(string Id)
         {
@@ -1904,6 +1904,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
             catch (Exception)
             {
                 DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                App.MessageError("No se pudo conectar con el servicio");
             }
         }
 
@@ -1930,8 +1931,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 ServiceClient client = new ServiceClient();
                 var response = await client.GetListAllWithParam<ResponseMessage>(Configuration.BaseUrl, "pnl/spapp/wsturnero_reserva_x_fecha" + "?client=" + _user.Client + "&id=" + IDDetail + "&socio=" + _user.IdUser + "&fecha=" + TurnoFecha + "&tipo_reserva=0");
                 // The dialog is hidden before the response is inspected. If the response is null,
-                // the StatusCode access throws, the catch hides the dialog a second time, and no
-                // message is shown.
+                // the StatusCode access throws, and the catch hides the dialog a second time and
+                // shows an error.
                 DependencyService.Get<IProgressDialog>().ProgressDialogHide();
                 if (response.StatusCode==200)
                 {
@@ -1948,6 +1949,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
             catch (Exception)
             {
                 DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                App.MessageError("No se pudo conectar con el servicio");
             }
         }
 
@@ -1989,6 +1991,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 catch (Exception)
                 {
                     DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                    App.MessageError("No se pudo conectar con el servicio");
                 }
                 // The page reloads after every confirmed attempt, whether it succeeded, failed or
                 // threw, so the seat marks reflect the server's current state. Cancelling the
@@ -2031,6 +2034,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 catch (Exception)
                 {
                     DependencyService.Get<IProgressDialog>().ProgressDialogHide();
+                    App.MessageError("No se pudo conectar con el servicio");
                 }
             }           
         }
