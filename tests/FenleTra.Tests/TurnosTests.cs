@@ -86,8 +86,11 @@ namespace FenleTra.Tests
             OpenSchedules("martin@example.com", "28999000", "clave2");
             Service($"wsturnero_reserva_x_fecha?client=norte&id=1&socio=101&fecha={Fecha}&tipo_reserva=0");
             Service($"wsturnero_reserva_x_fecha?client=norte&id=1&socio=102&fecha={Fecha}&tipo_reserva=0");
-            Do("refresh", "list");
             var model = (TurnosPageViewModel)Phone.Screen.CurrentPage.BindingContext;
+            var notified = 0;
+            model.PropertyChanged += (sender, e) => notified = e.PropertyName == nameof(model.ListAlumnosEliminacion) ? model.ListAlumnosEliminacion.Count : notified;
+            Do("refresh", "list");
+            Assert.Equal(2, notified);
             Assert.Equal(new[] { false, true }, model.ListAlumnosEliminacion.ConvertAll(a => a.ShowDetalle));
             model.EliminarAlumnoCommand.Execute(model.ListAlumnosEliminacion[1]);
             Assert.Contains("¿Estas seguro de que quieres eliminar a Martin Perez?", Screen);

@@ -130,7 +130,11 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 // Defaults to 0 when no member id is stored; ShowDetalle then marks only rows
                 // whose IdPaciente2 is 0.
                 var IdPaciente = Preferences.Get("IdPacienteMaster", 0);
+                var horario = SelectedHorarioTurno;
                 var result = await TurnosEliminacionService.TurnosDisponiblesAsync(SelectedHorarioTurno.CodEstado, SelectedHorarioTurno.CodProceso, SelectedHorarioTurno.IdHorario, Date);
+                // A reply for a schedule that is no longer the selected one is dropped.
+                if (horario != SelectedHorarioTurno)
+                    return;
 
                 // Replaced on every call, so an empty or null service reply leaves an empty list
                 // rather than the previous date's rows.
@@ -179,6 +183,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                         {
                             item.ShowDetalle = item.IdPaciente2 == IdPaciente;
                         }
+                        // The rows were added after the list was set, so its bindings are told again.
+                        OnPropertyChanged(nameof(ListAlumnosEliminacion));
                     }
                 }
 
@@ -202,8 +208,8 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 if (value != null)
                 {
                     SetValue(ref _selectedHorarioTurno, value);
-                    // Discarded task: overlapping calls can finish out of order, and the last one
-                    // to finish sets the list.
+                    // Discarded task: overlapping calls can finish out of order; only the reply
+                    // for the schedule still selected sets the list.
                     _ = GetTurnosDisponiblesAync();
                 }
             }
@@ -220,11 +226,18 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
 
             if (result)
             {
-                var response = await TurnosEliminacionService.EliminarAlumnoAsync(SelectedHorarioTurno.IdHorario, alumno.IdPaciente2, Date);
-                if (response.StatusCode == 200)
-                    await ShowMessage("El alumno fue eliminado de tu turno", "Listo");
-                else
-                    await ShowMessage("Error", response.Mensaje);
+                try
+                {
+                    var response = await TurnosEliminacionService.EliminarAlumnoAsync(SelectedHorarioTurno.IdHorario, alumno.IdPaciente2, Date);
+                    if (response.StatusCode == 200)
+                        await ShowMessage("El alumno fue eliminado de tu turno", "Listo");
+                    else
+                        await ShowMessage("Error", response.Mensaje);
+                }
+                catch (Exception ex)
+                {
+                    await ShowMessage("Ocurrió un error al eliminar el alumno", ex.Message);
+                }
                 await GetTurnosDisponiblesAync();
             }
         }
