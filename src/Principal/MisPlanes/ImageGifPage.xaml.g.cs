@@ -14,6 +14,7 @@ namespace FenleTra.Views.Principal.MisPlanes {
                 WebViewGif.Source = vid;
             }
             catch (Exception) {
+                App.MessageError("No se pudo mostrar el ejercicio");
             }
         }
     }

@@ -29,6 +29,7 @@ namespace FenleTra.Views.Principal.OnDemand
             }
             catch (Exception)
             {
+                App.MessageError("No se pudo mostrar la clase");
             }
         }
 
