@@ -1,19 +1,25 @@
-namespace FenleTra.Views.Principal.MisPlanes {
-    using System;
-    using Xamarin.Forms;
-    
-    
-    public partial class ImageGifPage : Xamarin.Forms.ContentPage {
-        
-        public ImageGifPage(FenleTra.Models.PlanEntrenamientoEjercicios plan) {
-            try {
-                this.InitializeComponent();
-                this.BindingContext = new FenleTra.ViewModels.MasterPrincipal.Plan.PopModalEjerciciosPageViewModel(plan);
-                Xamarin.Forms.HtmlWebViewSource vid = new Xamarin.Forms.HtmlWebViewSource();
-                vid.Html = FenleTra.Helpers.HtmlHelper.getHtml(plan.Video, App.Ancho, App.Alto);
+using System;
+using Xamarin.Forms;
+using FenleTra.Models;
+using FenleTra.ViewModels.MasterPrincipal.Plan;
+using FenleTra.Helpers;
+
+namespace FenleTra.Views.Principal.MisPlanes
+{
+    public partial class ImageGifPage : ContentPage
+    {
+        public ImageGifPage(PlanEntrenamientoEjercicios plan)
+        {
+            try
+            {
+                InitializeComponent();
+                BindingContext = new PopModalEjerciciosPageViewModel(plan);
+                HtmlWebViewSource vid = new HtmlWebViewSource();
+                vid.Html = HtmlHelper.getHtml(plan.Video, App.Ancho, App.Alto);
                 WebViewGif.Source = vid;
             }
-            catch (Exception) {
+            catch (Exception)
+            {
                 App.MessageError("No se pudo mostrar el ejercicio");
             }
         }
