@@ -64,7 +64,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 ListCombosTurno = new List<HorarioOutputModel>();
 
             // Its parameter is the student to remove.
-            EliminarAlumnoCommand = new Command(async (dynamicResource) => { await QuitarTurno(dynamicResource); });
+            EliminarAlumnoCommand = new Command(async (alumnoSeleccionado) => { await QuitarTurno(alumnoSeleccionado); });
             ItemClickCommand = new Command(async (horario) => await Navigation.PushAsync(new DetailTurnosPage(((HorarioOutputModel)horario).IdHorario.ToString(), Date.ToString("yyyy-MM-dd"))));
             IsBusyCommand = new Command(async () => { await GetTurnosAsync(); IsBusy = false; });
             // An empty placeholder avoids a null in SelectedHorarioTurno before the service reply
@@ -72,7 +72,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
             SelectedHorarioTurno = new HorarioOutputModel();
             // Fire-and-forget, since a constructor cannot await; errors are caught and shown
             // inside each step.
-            TurnosPageViewModelAsync();
+            InitializeAsync();
         }
         #endregion
 
@@ -81,10 +81,10 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
         /// GetTurnosAsync already loads the slots after picking a schedule, so this second call and
         /// the setter each request the slots again.
         /// </summary>
-        private async Task TurnosPageViewModelAsync()
+        private async Task InitializeAsync()
         {
             await GetTurnosAsync();
-            await GetTurnosDisponiblesAync();
+            await GetTurnosDisponiblesAsync();
         }
 
         private async Task GetTurnosAsync()
@@ -111,7 +111,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 // already thrown in the foreach above and gone to the catch.
                 SelectedHorarioTurno = ListCombosTurno != null && ListCombosTurno.Count == 0 ? new HorarioOutputModel() : ListCombosTurno[0];
 
-                await GetTurnosDisponiblesAync();
+                await GetTurnosDisponiblesAsync();
             }
             catch (Exception ex)
             {
@@ -120,7 +120,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
 
         }
 
-        private async Task GetTurnosDisponiblesAync()
+        private async Task GetTurnosDisponiblesAsync()
         {
             try
             {
@@ -210,7 +210,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                     SetValue(ref _selectedHorarioTurno, value);
                     // Discarded task: overlapping calls can finish out of order; only the reply
                     // for the schedule still selected sets the list.
-                    _ = GetTurnosDisponiblesAync();
+                    _ = GetTurnosDisponiblesAsync();
                 }
             }
         }
@@ -219,9 +219,9 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
         /// Asks for confirmation about the student passed in, has the service remove that booking
         /// and reloads the students.
         /// </summary>
-        private async Task QuitarTurno(object dynamicResource)
+        private async Task QuitarTurno(object alumnoSeleccionado)
         {
-            var alumno = (AlumnosEliminacionOutputModel)dynamicResource;
+            var alumno = (AlumnosEliminacionOutputModel)alumnoSeleccionado;
             bool result = await ShowMessageYesNoWithResult("¿Estas seguro de que quieres eliminar a " + alumno.NombrePaciente + " " + alumno.ApellidoPaciente + "?", "Aceptar", "Cancelar");
 
             if (result)
@@ -238,7 +238,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                 {
                     await ShowMessage("Ocurrió un error al eliminar el alumno", ex.Message);
                 }
-                await GetTurnosDisponiblesAync();
+                await GetTurnosDisponiblesAsync();
             }
         }
 
