@@ -1326,17 +1326,17 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                         IsEnabled = true;
                         // The first row is taken as the class detail. Any further rows from this
                         // endpoint are ignored.
-                        var _userResponse = response.FirstOrDefault();
+                        var _detailResponse = response.FirstOrDefault();
                         // Cupo and ListaEspera are compared as the exact strings "0". For example,
                         // "00", " 0" or null count as not zero, so Cupo "00" takes the bookable
                         // branch.
-                        if (_userResponse.Cupo == "0")
+                        if (_detailResponse.Cupo == "0")
                         {
                             // The class is full but a waiting list exists. The booking button is
                             // hidden and disabled, and the waiting-list button is shown and
                             // enabled. ReservaListaCommandExecuted checks that same enabled flag
                             // before it sends a request.
-                            if (_userResponse.ListaEspera != "0")
+                            if (_detailResponse.ListaEspera != "0")
                             {
                                 IsVisible = false;
                                 IsEnabled = false;
@@ -1378,7 +1378,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                             IsVisible = false;
                             IsVisibleLista = false;
                             IsEnabledLista = false;
-                            Detail = _userResponse;
+                            Detail = _detailResponse;
                             if (responses.Count > 0)
                             {
                                 // This acts as a first-item flag, so DetailSalas takes the first
@@ -1893,7 +1893,7 @@ namespace FenleTra.ViewModels.MasterPrincipal.Turnos
                         }
                         else
                         {
-                            Detail = _userResponse;
+                            Detail = _detailResponse;
                         }
                     }
                 }
