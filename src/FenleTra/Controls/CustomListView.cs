@@ -93,8 +93,8 @@ namespace FenleTra.Controls
             if (bindable is CustomListView control)
             {
                 var size = (Size)newValue;
-                control.contentSizeWidth = (size.Width);
-                control.contentSizeHeight = (size.Height);
+                control.contentSizeWidth = size.Width;
+                control.contentSizeHeight = size.Height;
             }
         }
     }
